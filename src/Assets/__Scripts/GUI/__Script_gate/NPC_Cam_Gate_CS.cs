@@ -45,14 +45,14 @@ public class NPC_Cam_Gate
 			
 			GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), TexturaBG);
 		
-			if (GUI.Button(new Rect(TUtil.GetPixelRelativeW(157), TUtil.GetPixelRelativeH(297), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {
+			if (GUI.Button(new Rect(GetPixelRelativeW(157), GetPixelRelativeH(297), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {
 				TexturaBG=null;
 				Resources.UnloadUnusedAssets();
 				GameLoadControl.GetInstance().cenaToLoad="Scena01";
 				Application.LoadLevel("Scena_load");
 			}
 		
-			if (GUI.Button(new Rect(TUtil.GetPixelRelativeW(471), TUtil.GetPixelRelativeH(512), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {
+			if (GUI.Button(new Rect(GetPixelRelativeW(471), GetPixelRelativeH(512), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {
 				if (GetPermission(10)) {	
 					TexturaBG=null;
 					Resources.UnloadUnusedAssets();
@@ -63,7 +63,7 @@ public class NPC_Cam_Gate
 					msg="You need to be level 10.";
 			}
 		
-			if (GUI.Button(new Rect(TUtil.GetPixelRelativeW(459), TUtil.GetPixelRelativeH(237), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {	
+			if (GUI.Button(new Rect(GetPixelRelativeW(459), GetPixelRelativeH(237), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {	
 		
 				if ( !PlayerPrefs.HasKey(TGameManager.TIGERPACK) ) {
 					msg="Pack of Unlock is required.";
@@ -81,7 +81,7 @@ public class NPC_Cam_Gate
 				
 			}
 		
-			if (GUI.Button(new Rect(TUtil.GetPixelRelativeW(652), TUtil.GetPixelRelativeH(338), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {	
+			if (GUI.Button(new Rect(GetPixelRelativeW(652), GetPixelRelativeH(338), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {	
 				if ( !PlayerPrefs.HasKey(TGameManager.TIGERPACK) ) {
 					msg="Pack of Unlock is required.";
 					return;
@@ -97,7 +97,7 @@ public class NPC_Cam_Gate
 					msg="You need to be level 25.";
 			}
 		
-			if (GUI.Button(new Rect(TUtil.GetPixelRelativeW(739), TUtil.GetPixelRelativeH(143), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {	
+			if (GUI.Button(new Rect(GetPixelRelativeW(739), GetPixelRelativeH(143), Screen.width*0.15f, Screen.height*0.15f), string.Empty )) {	
 				if ( !PlayerPrefs.HasKey(TGameManager.TIGERPACK) ) {
 					msg="Pack of Unlock is required.";
 					return;
