@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class TAtributos : MonoBehaviour {
+	public int nivel = 1;
+}
