@@ -1,0 +1,5 @@
+using System;
+
+Cena cena = new Cena();
+string linha;
+while ((linha = Console.ReadLine()) != null) cena.Comando(linha);
