@@ -48,7 +48,7 @@ public class PlayerPoder : MonoBehaviour {
 			}
 		} else {
 			foreach (Touch touch in Input.touches){
-				touchOrMousePos =   new Vector2(touch.position.x, Screen.height - touch.position.y);
+				touchOrMousePos =   new Vector2(touch.position.x, touch.position.y);
 				CheckPoder(touchOrMousePos);
 			}
 		}
@@ -58,10 +58,11 @@ public class PlayerPoder : MonoBehaviour {
 		Rect rect;
 		for (int i = 0; i<6;i++){
 			rect = new Rect(TGameManager.instance.GetPoder(i).rect);
-			rect.y = Screen.height - rect.y;
+			rect.y = Screen.height - rect.y - rect.height;
 			Debug.Log(" rect x"+rect.x+" y"+rect.y+" w: "+rect.width+" h "+rect.height);
 			if (rect.Contains(aPos)){
 				Debug.Log(" contem");
+				TGameManager.instance.poderSelecionado = TGameManager.instance.GetPoder(i);
 				Debug.Log(" selecionou poder :"+TGameManager.instance.poderSelecionado.icone);
 				break;
 			}
