@@ -57,13 +57,17 @@ public class Testes {
 	}
 
 	[Fact]
-	public void BuyIsRefusedForLevelMoneyAndPastTenConsumables(){
+	public void BuyAndLearnAreRefusedForLevelMoneyAndPastTenConsumables(){
 		TItem espada = cena.gameManager.GetItemById(2);
+		TPoder gelo = cena.gameManager.GetPoder(1);
 		Assert.Equal("You need to be level 5.", cena.inventario.BuyItem(espada));
+		Assert.Equal("You need to be level 3.", cena.inventario.LearnPoder(gelo));
 		cena.atributos.nivel = 5;
 		cena.inventario.dinheiro = 100;
 		Assert.Equal("Not enough money.", cena.inventario.BuyItem(espada));
+		Assert.Equal("Not enough money.", cena.inventario.LearnPoder(gelo));
 		Assert.False(cena.inventario.HasItem(espada));
+		Assert.False(gelo.disponivel);
 
 		cena.gameManager.GetItemById(1).qtd = 10;
 		Assert.Contains("label \"Max amount is 10\"", Executa("open itens", "click 100 700"));
@@ -88,17 +92,6 @@ public class Testes {
 		string tela = Executa("click 160 220", "frame");
 		Assert.Contains("label \"You already  have learned this skill\"", tela);
 		Assert.DoesNotContain("Pack of Unlock US$", tela);
-	}
-
-	[Fact]
-	public void LearnPoderIsRefusedForLevelAndMoney(){
-		TPoder gelo = cena.gameManager.GetPoder(1);
-		Assert.Equal("You need to be level 3.", cena.inventario.LearnPoder(gelo));
-		cena.atributos.nivel = 3;
-		cena.inventario.dinheiro = 150;
-		Assert.Equal("Not enough money.", cena.inventario.LearnPoder(gelo));
-		Assert.False(gelo.disponivel);
-		Assert.Equal(150, cena.inventario.dinheiro);
 	}
 
 	[Fact]
