@@ -27,7 +27,7 @@ public class NPC_Cam_Gate
 		
 		GameObject go=GameObject.Find("CameraRelative");
 		if (go!=null) player=go.transform.FindChild("Player");
-		if (player!=null) attrPlayer=(TAtributos)((Transform )player).gameObject.GetComponent(typeof(TAtributos));
+		if (player!=null) attrPlayer=(TAtributos)player.gameObject.GetComponent(typeof(TAtributos));
 		msg="Tap the location on map to teleport.";
 	}
 	
@@ -110,7 +110,7 @@ public class NPC_Cam_Gate
 					Application.LoadLevel("Scena_load");
 				}
 				else 
-					 msg=msg="You need to be level 30.";
+					 msg="You need to be level 30.";
 			}
 		
 			if (TGameManager.instance.isIpad3) 	GUI.skin=customSkin32;
