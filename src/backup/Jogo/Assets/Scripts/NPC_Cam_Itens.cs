@@ -25,11 +25,10 @@ public class NPC_Cam_Itens : MonoBehaviour {
 		
 	}
 	public void OnGUI(){
-		bool flag = true;
 		if (TGameManager.instance.isIpad3) GUI.skin = customSkin32;
 		else if (TGameManager.instance.isRetina) GUI.skin = customSkin22;
 		else GUI.skin = customSkin;
-		if (flag == cam4.enabled) {
+		if (cam4.enabled) {
 			
 			if (ItensBG == null) ItensBG = Resources.Load("Textures/npc_itens",typeof(Texture2D)) as Texture2D;
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),ItensBG);

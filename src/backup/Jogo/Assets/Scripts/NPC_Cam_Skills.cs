@@ -26,11 +26,10 @@ public class NPC_Cam_Skills : MonoBehaviour {
 		
 	}
 	public void OnGUI(){
-		bool flag = true;
 		if (TGameManager.instance.isIpad3) GUI.skin = customSkin32;
 		else if (TGameManager.instance.isRetina) GUI.skin = customSkin22;
 		else GUI.skin = customSkin;
-		if (flag == cam5.enabled) {
+		if (cam5.enabled) {
 			if (SkillsBG == null) SkillsBG = Resources.Load("Textures/npc_skills",typeof(Texture2D)) as Texture2D;
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),SkillsBG);
 			if (GUI.Button (new Rect (Screen.width/10*5.5f,Screen.height/10*8.5f,Screen.width*0.31f,Screen.height*0.1f),"OK")){
