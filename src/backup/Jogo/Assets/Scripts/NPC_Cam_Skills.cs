@@ -35,7 +35,7 @@ public class NPC_Cam_Skills : MonoBehaviour {
 			if (GUI.Button (new Rect (Screen.width/10*5.5f,Screen.height/10*8.5f,Screen.width*0.31f,Screen.height*0.1f),"OK")){
 				SkillsBG = null;
 				Resources.UnloadUnusedAssets();
-				TGameManager.instance.guiStatus = 1;
+				TGameManager.instance.guiStatus = (int)TGameManager.enumGUIStatus.InGame;
 				cam1.enabled = true;
 				cam2.enabled = false;
 				cam3.enabled = false;
